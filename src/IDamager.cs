@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface IDamager
+{
+	Vector3 GetPosition();
+}

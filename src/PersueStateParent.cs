@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.AI;
+
+public interface PersueStateParent
+{
+	void OnPlace();
+	Transform Target();
+	NavMeshAgent Agent();
+}

@@ -1,0 +1,8 @@
+using UnityEngine.AI;
+
+public interface StrikeStateParent
+{
+	void Hit();
+	void Cooldown();
+	NavMeshAgent Agent();
+}

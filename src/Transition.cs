@@ -1,0 +1,7 @@
+public class Transition
+{
+	public delegate bool Condition();
+
+	public Condition condition;
+	public State toStateTransition;
+}
