@@ -39,6 +39,9 @@ public static class MainScene
 		emptyShelf.gameObject.SetActive(false);
 		jug.activateOnPickup = new GameObject[] { emptyShelf.gameObject };
 
+		// Scenery: a tap on it falls through to the ground.
+		Add<BoxCollider2D>("Bush", null, new Vector3(-2, 1, 1.73f)).gameObject.tag = "Environment";
+
 		PantryDoor door = Add<PantryDoor>("PantryDoor", null, new Vector3(-4, 0, 4));
 		door.gameObject.AddComponent<NavMeshObstacle>();
 		door.closedSprite = new Sprite { name = "pantry_door_closed" };
