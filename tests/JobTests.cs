@@ -64,6 +64,18 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
+	public void EnemyWalksTowardPlayerOnlyWithinSixUnits()
+	{
+		Transform enemy = Find<MeleeFighter>()[0].transform;
+		Player.instance.transform.position = new Vector3(6, 0, 1.9f);
+		Program.Run("wait 0.5");
+		Near(new Vector3(6, 0, 8), enemy.position);
+		Player.instance.transform.position = new Vector3(6, 0, 3);
+		Program.Run("wait 0.5");
+		Assert.InRange(enemy.position.z, 6.9f, 7.1f);
+	}
+
+	[Fact]
 	public void EnemyNearPlayerStrikesAfterHitTime()
 	{
 		Player.instance.transform.position = new Vector3(6, 0, 6.5f);
@@ -90,7 +102,7 @@ public class JobTests : SceneTest
 	{
 		Transform list = QuestController.instance.questUI.questList;
 		Program.Run("call QuestController TakeQuest Find_Jug");
-		Assert.Equal("Кувшин для бабушки", list.GetChild(0).GetComponent<QuestSlot>().title.text);
+		Assert.Equal("Кувшин для бабушки", list.GetChild(0).FindChild("Title").GetComponent<Text>().text);
 		Program.Run("call QuestController CompleteQuest Find_Jug");
 		Assert.Equal(0, list.childCount);
 		Assert.True(QuestController.instance.QuestClosed("Find_Jug"));
@@ -128,7 +140,7 @@ public class JobTests : SceneTest
 		Assert.Equal(1, QuestController.instance.GetState("Open_Pantry"));
 		Transform list = QuestController.instance.questUI.questList;
 		Assert.Equal(1, list.childCount);
-		Assert.Equal("Кладовая", list.GetChild(0).GetComponent<QuestSlot>().title.text);
+		Assert.Equal("Кладовая", list.GetChild(0).FindChild("Title").GetComponent<Text>().text);
 		Assert.Empty(Find<Jug>());
 		Assert.False(Find<PantryDoor>()[0].GetComponentInChildren<BoxCollider2D>().enabled);
 		Assert.Single(Find<GlobalSaver>());
