@@ -33,6 +33,7 @@ public class JobTests : SceneTest
 		Assert.True(Shown("подобран предмет: кувшин"));
 		Assert.True(Shown("Полка опустела"));
 		Assert.Empty(Find<Jug>());
+		Near(new Vector3(3, 1, 1.73f), InputController.instance.transform.FindChild("ObjectCursor").position);
 	}
 
 	[Fact]
