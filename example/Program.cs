@@ -59,7 +59,7 @@ public static class Program
 			case "wait": seconds = Number(words[1]); break;
 			case "journal": Journal().SwitchJournal(); break;
 			case "tab": Journal().TabClicked(int.Parse(words[1])); break;
-			case "slot": InventoryController.instance.inventoryUI.SlotClicked(InventoryController.instance.inventoryUI.transform.FindChild("Slots").GetChild(int.Parse(words[1])).gameObject); break;
+			case "slot": InventoryController.instance.inventoryUI.SlotClicked(Slot(int.Parse(words[1])).gameObject); break;
 			case "quest": QuestController.instance.questUI.questList.GetChild(int.Parse(words[1])).GetComponent<QuestSlot>().Clicked(); break;
 			case "pointer": Pointer(Find<DialogueButton>()[0], words[1]); break;
 			case "call": Call(words); break;
@@ -68,6 +68,11 @@ public static class Program
 		}
 		RunFrames(seconds);
 	}
+
+	/// <summary>
+	/// The inventory slot at that index among the children of Slots.
+	/// </summary>
+	public static Transform Slot(int index) => InventoryController.instance.inventoryUI.transform.FindChild("Slots").GetChild(index);
 
 	private static void RunFrames(float seconds)
 	{

@@ -93,7 +93,7 @@ public class JobTests : SceneTest
 		Assert.Equal("В инвентаре пусто.", description.text);
 		Program.Run("call InventoryController AddItem Berry");
 		Program.Run("call InventoryController AddItem Berry");
-		Assert.Equal("2", Slot(0).GetChild(1).GetComponent<Text>().text);
+		Assert.Equal("2", Program.Slot(0).GetChild(1).GetComponent<Text>().text);
 		Program.Run("slot 0");
 		Assert.Equal(InventoryController.instance.itemsCatalog["Berry"].description, description.text);
 	}
@@ -135,8 +135,8 @@ public class JobTests : SceneTest
 			Program.Run(command);
 		}
 		Assert.Equal(1, InventoryController.instance.ItemAmount("Granny_Jug"));
-		Assert.Equal("berry", Slot(1).GetChild(0).GetComponent<Image>().sprite.name);
-		Assert.Equal("2", Slot(1).GetChild(1).GetComponent<Text>().text);
+		Assert.Equal("berry", Program.Slot(1).GetChild(0).GetComponent<Image>().sprite.name);
+		Assert.Equal("2", Program.Slot(1).GetChild(1).GetComponent<Text>().text);
 		Assert.True(QuestController.instance.QuestClosed("Find_Jug"));
 		Assert.Equal(1, QuestController.instance.GetState("Open_Pantry"));
 		Transform list = QuestController.instance.questUI.questList;

@@ -17,9 +17,9 @@ public class RuleTests : SceneTest
 		List<Item> items = inventory.inventoryContainer.items;
 		for (int i = 0; i < items.Count; ++i)
 		{
-			Assert.Same(inventory.itemsCatalog[items[i].typeID].sprite, Slot(i).GetChild(0).GetComponent<Image>().sprite);
+			Assert.Same(inventory.itemsCatalog[items[i].typeID].sprite, Program.Slot(i).GetChild(0).GetComponent<Image>().sprite);
 		}
-		Assert.False(Slot(3).GetChild(0).gameObject.activeSelf);
+		Assert.False(Program.Slot(3).GetChild(0).gameObject.activeSelf);
 	}
 
 	[Fact]
@@ -29,7 +29,7 @@ public class RuleTests : SceneTest
 		inventory.AddItem("Berry");
 		inventory.ReplaceItem("Berry", "Berry");
 		Assert.Equal(1, inventory.ItemAmount("Berry"));
-		Assert.False(Slot(0).GetChild(1).gameObject.activeSelf);
+		Assert.False(Program.Slot(0).GetChild(1).gameObject.activeSelf);
 	}
 
 	[Fact]

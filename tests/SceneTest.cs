@@ -19,6 +19,5 @@ public abstract class SceneTest
 	protected static bool Shown(string text) => Find<Text>().Any(label => label.text == text);
 	protected static Vector3 PlayerPosition => Player.instance.transform.position;
 	protected static int PlayerHealth => Player.instance.damagable.health;
-	protected static Transform Slot(int index) => InventoryController.instance.inventoryUI.transform.FindChild("Slots").GetChild(index);
 	protected static void Near(Vector3 expected, Vector3 actual) => Assert.True((expected - actual).magnitude < 0.01f, expected + " is not " + actual);
 }
