@@ -48,7 +48,9 @@ public class QuestUI : MonoBehaviour, ISavable
 		}
 
 		ids.RemoveAt(index);
-		// Destroy is deferred to the end of the frame, but the list entry is removed at once.
+		// Destroy is deferred to the end of the frame, so the slot leaves questList at once to keep
+		// child indices in line with ids.
+		slot.transform.SetParent(null);
 		Destroy(slot);	
 	
 		UpdateNoQuestsText();
