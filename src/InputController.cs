@@ -64,11 +64,11 @@ public class InputController : Singleton<InputController>
 			}
 		}
 
-		float point;
+		float distance;
 
-		if (GameManager.instance.groundPlane.Raycast(ray, out point))
+		if (GameManager.instance.groundPlane.Raycast(ray, out distance))
 		{
-			Vector3 worldPoint = ray.GetPoint(point);
+			Vector3 worldPoint = ray.GetPoint(distance);
 
 			// Movement uses the flattened position; the cursor is drawn at the raw hit point.
 			player.TerrainClicked(PositionAligner.GetFlatPosition(worldPoint));             
