@@ -20,9 +20,9 @@ public class GameManager : Singleton<GameManager>
 	}
 	private void Start()
 	{
-		foreach (GameObject gameObject in disableOnStart)
+		foreach (GameObject hidden in disableOnStart)
 		{
-			gameObject.SetActive(false);
+			hidden.SetActive(false);
 		}
 	}
 	/// <summary>

@@ -10,9 +10,9 @@ public class Jug : MonoBehaviour, IInteractable, ISavable
 
 	void IInteractable.Interact()
 	{
-		foreach (GameObject gameObject in activateOnPickup)
+		foreach (GameObject shown in activateOnPickup)
 		{
-			gameObject.SetActive(true);
+			shown.SetActive(true);
 		}
 
 		// Runs before Remove so the text spawns at the jug's current position.
