@@ -37,8 +37,7 @@ public class QuestController : Singleton<QuestController>, IJournal
 	
 		foreach (Quest quest in list.quests)
 		{
-			QuestDesc desc;
-			desc = new QuestDesc();
+			QuestDesc desc = new QuestDesc();
 			desc.id = quest.id;
 			desc.title = quest.title;
 			desc.sprite = Array.Find(sprites, sprite => sprite.name.Equals(quest.picname));
