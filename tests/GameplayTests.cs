@@ -3,7 +3,7 @@ using UnityEngine.AI;
 using UnityEngine.UI;
 using Xunit;
 
-public class JobTests : SceneTest
+public class GameplayTests : SceneTest
 {
 	[Fact]
 	public void CatalogsLoadFromResources()
